@@ -1,0 +1,158 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Timelap_C2 : MonoBehaviour
+{
+	public float TimeLap;
+
+	public static int LapNum;
+
+	public int LapNumIA;
+
+	public int estado;
+
+	private float nextscene;
+
+	public Collider coche;
+
+	private float recordtime;
+
+	public bool tiempotrampa;
+
+	public GameObject guicamera;
+
+	private string stringrecord;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Awake()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void enviarGameCenter(float actualrecordtime)
+	{
+	}
+
+	public virtual void enviarFlurry(string texto)
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	/// <summary>
+	/// Coroutine run when the player finishes the circuit; after four seconds it loads the podium
+	/// scene directly.
+	/// </summary>
+	[Serializable]
+	internal sealed class FinishRoutine : GenericGenerator<WaitForSeconds>
+	{
+		internal Timelap_C2 owner;
+
+		public FinishRoutine(Timelap_C2 self_)
+		{
+			owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Sounds/comon/postdash"), Camera.main.gameObject.transform.position, 1f);
+			owner.enviarFlurry("c2");
+			// Unlike Timelap_C1, estado here is an instance field, so only this object sees it.
+			owner.estado = 2;
+			// Writes to Timelap_C1's static LapNum, not this class's own LapNum, so later scenes
+			// read a single shared counter.
+			Timelap_C1.LapNum = owner.LapNumIA;
+			yield return new WaitForSeconds(4f);
+			Application.LoadLevel("podium_lvl2");
+		}
+	}
+
+	/// <summary>
+	/// Coroutine for losing; it returns at once when the collider has no player car script.
+	/// </summary>
+	[Serializable]
+	internal sealed class LoseRoutine : GenericGenerator<WaitForSeconds>
+	{
+		internal Collider car;
+
+		internal Timelap_C2 owner;
+
+		public LoseRoutine(Collider coche, Timelap_C2 self_)
+		{
+			car = coche;
+			owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			if (car.gameObject.GetComponent<PlayerCar_Script_ModesInclude>() == null)
+			{
+				yield break;
+			}
+			if (owner.coche != null)
+			{
+				PlayerCar_Script_ModesInclude component = car.gameObject.GetComponent<PlayerCar_Script_ModesInclude>() as PlayerCar_Script_ModesInclude;
+				// Brakes the player car, but unlike C1 no time is added to a total here.
+				component.brakeTorque = 5000f;
+			}
+			AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Sounds/comon/postdash"), Camera.main.gameObject.transform.position, 1f);
+			owner.enviarFlurry("c2");
+			// Forces the shared Timelap_C1.LapNum to 2 after a loss, as the C1 loser routine does.
+			Timelap_C1.LapNum = 2;
+			yield return new WaitForSeconds(4f);
+			Application.LoadLevel("podium_lvl2");
+		}
+	}
+
+	[Serializable]
+	internal sealed class ReverseRoutine : GenericGenerator<WaitForSeconds>
+	{
+		internal Timelap_C2 owner;
+
+		public ReverseRoutine(Timelap_C2 self_)
+		{
+			owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			GameObject.FindWithTag("Player").animation["Vuelta"].speed = -1f;
+			GameObject.FindWithTag("Player").animation.CrossFade("Vuelta");
+			yield return new WaitForSeconds(GameObject.FindWithTag("Player").animation["Vuelta"].length);
+		}
+	}
+
+	/// <summary>
+	/// Does the same as ReverseRoutine: it plays "Vuelta" backwards and waits out the clip length.
+	/// </summary>
+	[Serializable]
+	internal sealed class ReverseAgainRoutine : GenericGenerator<WaitForSeconds>
+	{
+		internal Timelap_C2 owner;
+
+		public ReverseAgainRoutine(Timelap_C2 self_)
+		{
+			owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			GameObject.FindWithTag("Player").animation["Vuelta"].speed = -1f;
+			GameObject.FindWithTag("Player").animation.CrossFade("Vuelta");
+			yield return new WaitForSeconds(GameObject.FindWithTag("Player").animation["Vuelta"].length);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class WheelAlign_SimpleIA : MonoBehaviour
+{
+	public WheelCollider CorrespondingCollider;
+
+	public WheelCollider BackCollider;
+
+	public GameObject tyre1;
+
+	public GameObject tyre2;
+
+	private float RotationValue;
+
+	public virtual void Update()
+	{
+		RotationValue = CorrespondingCollider.steerAngle;
+		var vector = new Quaternion(0f, 0f, 0f, 0f);
+		// Front wheels only; the back collider is not read here.
+		vector.eulerAngles = new Vector3(0f, 0f, RotationValue);
+		tyre1.transform.rotation = vector;
+		tyre1.transform.localRotation = vector;
+		tyre1.transform.rotation = tyre1.transform.rotation * vector;
+		tyre2.transform.rotation = vector;
+		tyre2.transform.localRotation = vector;
+		tyre2.transform.rotation = tyre2.transform.rotation * vector;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

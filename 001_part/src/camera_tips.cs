@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class camera_tips : MonoBehaviour
+{
+	public Texture[] TexturaMap;
+
+	private GUITexture mytextura;
+
+	private bool justpress;
+
+	private int aleatorio;
+
+	public virtual void cameraoff()
+	{
+		gameObject.animation.Play();
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.depth = 0;
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	[Serializable]
+	internal sealed class HideRoutine : GenericGenerator<WaitForSeconds>
+	{
+		internal camera_tips owner;
+
+		public HideRoutine(camera_tips self_)
+		{
+			owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			owner.gameObject.animation.CrossFade("out");
+			// The object is destroyed 3 seconds later, which gives the "out" crossfade time to
+			// play.
+			GameObject.Destroy(owner.gameObject, 3f);
+			yield break;
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class fps : MonoBehaviour
+{
+	public float updateInterval;
+
+	private double lastInterval;
+
+	private int frames;
+
+	private float fc;
+
+	public virtual void Start()
+	{
+		// Turns vsync off so the reading is not capped at the display refresh rate.
+		QualitySettings.vSyncCount = 0;
+		lastInterval = Time.realtimeSinceStartup;
+		frames = 0;
+	}
+
+	public virtual void OnGUI()
+	{
+		GUI.Label(new Rect(0f, 50f, 100f, 100f), "FPS:" + fc);
+	}
+
+	public virtual void Update()
+	{
+		++frames;
+		float realtimeSinceStartup = Time.realtimeSinceStartup;
+		if (realtimeSinceStartup > lastInterval + updateInterval)
+		{
+			// Example: 120 frames over 2.0 s gives 60 FPS; the reading only refreshes once
+			// updateInterval has passed.
+			fc = (float)(frames / (realtimeSinceStartup - lastInterval));
+			frames = 0;
+			lastInterval = realtimeSinceStartup;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
