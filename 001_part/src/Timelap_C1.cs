@@ -36,6 +36,9 @@ public partial class Timelap_C1 : MonoBehaviour
 
 	public virtual void Start()
 	{
+		Timelap_C1.estado = 1;
+		Timelap_C1.LapNum = 0;
+		StartCoroutine(new ReverseRoutine().GetEnumerator());
 	}
 
 	public virtual void Awake()
@@ -44,6 +47,42 @@ public partial class Timelap_C1 : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (Timelap_C1.estado == 1)
+		{
+			TimeLap += Time.deltaTime;
+		}
+	}
+
+	/// <summary>
+	/// The finish line: a rival adds to LapNumIA; the player's first lap goes into TotalTimeLap,
+	/// and the second ends the race, lost where the rival already has its two laps.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider coche)
+	{
+		if (coche.transform.tag != "Player")
+		{
+			LapNumIA++;
+			return;
+		}
+		Timelap_C1.LapNum++;
+		if (Timelap_C1.LapNum == 1)
+		{
+			TotalTimeLap = TimeLap;
+			TimeLap = 0f;
+		}
+		else if (Timelap_C1.LapNum == 2)
+		{
+			recordtime = TotalTimeLap + TimeLap;
+			PlayerPrefs.SetFloat("recordtime", recordtime);
+			if (LapNumIA >= 2)
+			{
+				StartCoroutine(new LoseRoutine(coche, this).GetEnumerator());
+			}
+			else
+			{
+				StartCoroutine(new FinishRoutine(this).GetEnumerator());
+			}
+		}
 	}
 
 	public virtual void nextlevel()
@@ -52,6 +91,10 @@ public partial class Timelap_C1 : MonoBehaviour
 	}
 
 	public virtual void enviarGameCenter(float actualrecordtime)
+	{
+	}
+
+	public virtual void enviarFlurry(string texto)
 	{
 	}
 

@@ -30,6 +30,9 @@ public class Timelap_C2 : MonoBehaviour
 
 	public virtual void Start()
 	{
+		estado = 1;
+		Timelap_C2.LapNum = 0;
+		StartCoroutine(new ReverseRoutine(this).GetEnumerator());
 	}
 
 	public virtual void Awake()
@@ -38,6 +41,37 @@ public class Timelap_C2 : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (estado == 1)
+		{
+			TimeLap += Time.deltaTime;
+		}
+	}
+
+	/// <summary>
+	/// The finish line: a rival adds to LapNumIA; the player's second lap ends the race, whose time
+	/// is TimeLap, lost where the rival already has its two laps.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider coche)
+	{
+		if (coche.transform.tag != "Player")
+		{
+			LapNumIA++;
+			return;
+		}
+		Timelap_C2.LapNum++;
+		if (Timelap_C2.LapNum == 2)
+		{
+			recordtime = TimeLap;
+			PlayerPrefs.SetFloat("recordtime", recordtime);
+			if (LapNumIA >= 2)
+			{
+				StartCoroutine(new LoseRoutine(coche, this).GetEnumerator());
+			}
+			else
+			{
+				StartCoroutine(new FinishRoutine(this).GetEnumerator());
+			}
+		}
 	}
 
 	public virtual void enviarGameCenter(float actualrecordtime)

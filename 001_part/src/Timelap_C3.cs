@@ -30,6 +30,10 @@ public class Timelap_C3 : MonoBehaviour
 
 	public virtual void Start()
 	{
+		Timelap_C3.estado = 1;
+		Timelap_C3.TimeLap = 0f;
+		Timelap_C1.LapNum = 0;
+		StartCoroutine(new ReverseRoutine().GetEnumerator());
 	}
 
 	public virtual void Awake()
@@ -38,10 +42,22 @@ public class Timelap_C3 : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (Timelap_C3.estado == 1)
+		{
+			Timelap_C3.TimeLap += Time.deltaTime;
+		}
 	}
 
+	/// <summary>
+	/// A rival leaving this trigger while the race runs got there first: LapSoundRoutine marks the
+	/// loss.
+	/// </summary>
 	public virtual void OnTriggerExit(Collider coche)
 	{
+		if (coche.transform.tag != "Player" && Timelap_C3.estado == 1)
+		{
+			StartCoroutine(new LapSoundRoutine(this).GetEnumerator());
+		}
 	}
 
 	public virtual void Main()

@@ -20,6 +20,13 @@ public class Timelap_C3_Meta : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider coche)
 	{
+		if (coche.transform.tag == "Player")
+		{
+			Timelap_C3.estado = 2;
+			recordtime = Timelap_C3.TimeLap;
+			PlayerPrefs.SetFloat("recordtime", recordtime);
+			StartCoroutine(new FinishRoutine(this).GetEnumerator());
+		}
 	}
 
 	public virtual void nextlevel()

@@ -32,6 +32,9 @@ public class Timelap_tutorial : MonoBehaviour
 
 	public virtual void Start()
 	{
+		estado = 1;
+		Timelap_tutorial.LapNum = 0;
+		StartCoroutine(new ReverseRoutine().GetEnumerator());
 	}
 
 	public virtual void Awake()
@@ -40,10 +43,29 @@ public class Timelap_tutorial : MonoBehaviour
 
 	public virtual void Update()
 	{
+		if (estado == 1)
+		{
+			TimeLap += Time.deltaTime;
+		}
 	}
 
 	public virtual void OnTriggerEnter(Collider coche)
 	{
+		if (coche.transform.tag != "Player")
+		{
+			LapNumIA++;
+			return;
+		}
+		Timelap_tutorial.LapNum++;
+		if (Timelap_tutorial.LapNum == 1)
+		{
+			TotalTimeLap = TimeLap;
+			TimeLap = 0f;
+		}
+		else if (Timelap_tutorial.LapNum == 2)
+		{
+			StartCoroutine(new FinishRoutine(this).GetEnumerator());
+		}
 	}
 
 	public virtual void Main()

@@ -16,6 +16,28 @@ public class camera_tips : MonoBehaviour
 
 	private int aleatorio;
 
+	/// <summary>
+	/// Shows one tip, picked at random.
+	/// </summary>
+	public virtual void Start()
+	{
+		mytextura = GetComponent<GUITexture>();
+		aleatorio = UnityEngine.Random.Range(0, TexturaMap.Length);
+		mytextura.texture = TexturaMap[aleatorio];
+	}
+
+	/// <summary>
+	/// The first tap hides the tip.
+	/// </summary>
+	public virtual void Update()
+	{
+		if (Input.GetMouseButtonDown(0) && !justpress)
+		{
+			justpress = true;
+			StartCoroutine(new HideRoutine(this).GetEnumerator());
+		}
+	}
+
 	public virtual void cameraoff()
 	{
 		gameObject.animation.Play();

@@ -9,6 +9,11 @@ public class delete5seconds : MonoBehaviour
 {
 	public float tiempo;
 
+	public virtual IEnumerator Start()
+	{
+		return new DestroyRoutine(this).GetEnumerator();
+	}
+
 	public virtual void Main()
 	{
 	}

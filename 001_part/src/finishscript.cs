@@ -41,30 +41,75 @@ public class finishscript : MonoBehaviour
 
 	public virtual void Awake()
 	{
+		// The podium follows the race it is named after: podium_lvl1 follows lvl1.
+		levelname = Application.loadedLevelName.Replace("podium_", "");
+		// The race scripts leave 2 in the shared LapNum after a loss.
+		finishscript.iswin = Timelap_C1.LapNum < 2;
+		recordtime = PlayerPrefs.GetFloat("recordtime");
+		asignatotalesmedallas();
+		StartCoroutine(new ShowButtonsRoutine(this).GetEnumerator());
 	}
 
 	public virtual void selectlevel()
 	{
+		StartCoroutine(new LoadLevelRoutine("select_level3").GetEnumerator());
 	}
 
 	public virtual void btnmenu()
 	{
+		StartCoroutine(new LoadLevelRoutine("menu").GetEnumerator());
 	}
 
 	public virtual void btnlevel()
 	{
+		selectlevel();
 	}
 
 	public virtual void btnretry()
 	{
+		StartCoroutine(new LoadLevelRoutine(levelname).GetEnumerator());
 	}
 
+	/// <summary>
+	/// Shows the one medal that the time earns against the three medal times; none where slower.
+	/// </summary>
 	public virtual void asignamedallas(float tiempo_, float gold1_, float gold2_, float gold3_)
 	{
+		tiempo = tiempo_;
+		gold1 = gold1_;
+		gold2 = gold2_;
+		gold3 = gold3_;
+		if (tiempo <= gold1)
+		{
+			medalla1.active = true;
+		}
+		else if (tiempo <= gold2)
+		{
+			medalla2.active = true;
+		}
+		else if (tiempo <= gold3)
+		{
+			medalla3.active = true;
+		}
 	}
 
+	/// <summary>
+	/// The medal times of this podium's race, in seconds.
+	/// </summary>
 	public virtual void asignatotalesmedallas()
 	{
+		if (levelname == "lvl1")
+		{
+			asignamedallas(recordtime, 60f, 75f, 90f);
+		}
+		else if (levelname == "lvl2")
+		{
+			asignamedallas(recordtime, 70f, 85f, 100f);
+		}
+		else if (levelname == "lvl3")
+		{
+			asignamedallas(recordtime, 80f, 95f, 110f);
+		}
 	}
 
 	public virtual void Main()

@@ -19,22 +19,33 @@ public class pausescript : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
+        levelname = Application.loadedLevelName;
     }
 
+    /// <summary>
+    /// The pause menu has come up: the game stops until a button is pressed.
+    /// </summary>
     public virtual void Start()
     {
+        Time.timeScale = 0f;
     }
 
     public virtual void btnexit()
     {
+        Time.timeScale = 1f;
+        Application.LoadLevel("menu");
     }
 
     public virtual void btnresume()
     {
+        Time.timeScale = 1f;
+        pauseobject.active = false;
     }
 
     public virtual void btnretry()
     {
+        Time.timeScale = 1f;
+        Application.LoadLevel(levelname);
     }
 
     public virtual void Main()

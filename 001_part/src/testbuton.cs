@@ -16,6 +16,7 @@ public class testbuton : MonoBehaviour
 
 	public virtual void contar()
 	{
+		contador++;
 	}
 
 	public virtual void cero()

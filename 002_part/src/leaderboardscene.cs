@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using UnityEngine.SocialPlatforms.GameCenter;
 
 public class leaderboardscene : MonoBehaviour {
 	bool isgamecenter = false;
@@ -35,17 +37,24 @@ public class leaderboardscene : MonoBehaviour {
 		}
 	}
 	void LoserCup () {
+		GameCenterPlatform.ShowLeaderboardUI("c1", TimeScope.AllTime);
 	}
 	void RailRoad () {
+		GameCenterPlatform.ShowLeaderboardUI("c2", TimeScope.AllTime);
 	}
 	void Airport () {
+		GameCenterPlatform.ShowLeaderboardUI("c3", TimeScope.AllTime);
 	}
 	void BadNight () {
+		GameCenterPlatform.ShowLeaderboardUI("c4", TimeScope.AllTime);
 	}
 	void TheIsland () {
+		GameCenterPlatform.ShowLeaderboardUI("c5", TimeScope.AllTime);
 	}
 	void Cemetery () {
+		GameCenterPlatform.ShowLeaderboardUI("c6", TimeScope.AllTime);
 	}
 	void LastCity () {
+		GameCenterPlatform.ShowLeaderboardUI("c7", TimeScope.AllTime);
 	}
 }

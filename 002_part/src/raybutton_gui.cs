@@ -12,6 +12,7 @@ public class raybutton_gui : MonoBehaviour {
 	public MonoBehaviour scriptWithMethodToInvoke;
 	public string messageName;
 	public float delay;
+	private bool pressed;
 	
 	void Start() {
 		sprite = GetComponent<UIActionBtn>();
@@ -19,9 +20,8 @@ public class raybutton_gui : MonoBehaviour {
 	
 	IEnumerator WaitAndInvokeMessage()
 	{
-		// Waits a fixed 0.05 seconds, not the delay field, so the release animation shows before
-		// the message is sent.
-		yield return new WaitForSeconds(.05f);
+		// Waits delay seconds, so the release animation shows before the message is sent.
+		yield return new WaitForSeconds(delay);
 		scriptWithMethodToInvoke.SendMessage(messageName);
 	}
 	
@@ -34,12 +34,13 @@ public class raybutton_gui : MonoBehaviour {
 				// press.
 				if(hit.transform == transform) {
 					sprite.setAction(messageName);
+					pressed = true;
 				}
 			}
 		}
-		// Runs on any release, even one that began off this button, so the message is sent on
-		// every mouse up.
-		if(Input.GetMouseButtonUp(0)) {
+		// Only the release of a press that began on this button sends the message.
+		if(Input.GetMouseButtonUp(0) && pressed) {
+			pressed = false;
 			sprite.setAction("Idle");
 			IEnumerator coroutine = WaitAndInvokeMessage();
 			StartCoroutine(coroutine);
