@@ -43,7 +43,7 @@ namespace UnityEngine
 		/// <summary>The nearest box in front of the ray's origin whose face holds the ray's x and y.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
-			var box = Host.objects.Where(o => o.active).SelectMany(o => o.components).OfType<BoxCollider>()
+			var box = Host.Live.OfType<BoxCollider>()
 				.Where(b => Math.Abs(ray.origin.x - b.transform.position.x) <= b.size.x / 2f && Math.Abs(ray.origin.y - b.transform.position.y) <= b.size.y / 2f && b.transform.position.z + b.size.z / 2f >= ray.origin.z)
 				.OrderBy(b => b.transform.position.z - b.size.z / 2f).FirstOrDefault();
 			hitInfo = new RaycastHit { transform = box?.transform };

@@ -94,6 +94,9 @@ namespace UnityEngine
 		internal static bool building, stepping, down, up;
 		static string nextLevel;
 
+		/// <summary>The components of the scene's active objects.</summary>
+		internal static IEnumerable<Component> Live => objects.Where(o => o.active).SelectMany(o => o.components);
+
 		public static void Register(string scene, Action build) => scenes[scene] = build;
 
 		/// <summary>Runs a scene's set-up; Awake comes after it, once the fields are set.</summary>
@@ -130,7 +133,7 @@ namespace UnityEngine
 			Time.deltaTime = Time.smoothDeltaTime = dt * Time.timeScale;
 			now += Time.deltaTime;
 			Time.realtimeSinceStartup += dt;
-			var live = objects.Where(o => o.active).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			var live = Live.OfType<MonoBehaviour>().ToList();
 			foreach (var b in live.Where(b => !b.started))
 			{
 				b.started = true;
