@@ -41,9 +41,9 @@ public class CarTests : Scene
 			bar.WheelR = Wheel(false);
 		});
 		Host.Step();
-		// Travel 0.2 on the left, 1 for the wheel in the air: (0.2 - 1) * 5000 = -4000.
-		Assert.Equal(4000f, body.forces[0].force.y, 1);
-		Assert.Equal(-4000f, body.forces[1].force.y, 1);
+		// Travel 0.2 on the left, 1 for the wheel in the air: (0.2 - 1) * 5000 = -4000, pushed on the
+		// grounded wheel alone.
+		Assert.Equal(4000f, Assert.Single(body.forces).force.y, 1);
 		Assert.Equal(9f, body.angularVelocity.y, 3);
 	}
 
@@ -75,7 +75,7 @@ public class CarTests : Scene
 		});
 		Assert.False(align.slipEmitter.emit);
 		Host.Step();
-		AssertTurned(20f, align.tyre1);
+		AssertTurned(10f, align.tyre1);
 		AssertTurned(0f, align.tyre3);
 		var audio = align.GetComponent<AudioSource>();
 		Assert.True(align.partEmitter.emit && align.slipEmitter4.emit && audio.isPlaying);
@@ -95,8 +95,8 @@ public class CarTests : Scene
 		align.tyre1 = new GameObject();
 		align.tyre2 = new GameObject();
 		Host.Step();
-		AssertTurned(-30f, align.tyre1);
-		AssertTurned(-30f, align.tyre2);
+		AssertTurned(-15f, align.tyre1);
+		AssertTurned(-15f, align.tyre2);
 	}
 
 	[Fact]

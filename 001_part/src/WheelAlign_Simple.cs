@@ -72,20 +72,14 @@ public class WheelAlign_Simple : MonoBehaviour
 		var vector2 = new Quaternion(0f, 0f, 0f, 0f);
 		vector2.eulerAngles = new Vector3(0f, 0f, RotationValueBack);
 		tyre1.transform.rotation = vector;
-		// Each tyre gets a world rotation, then a local rotation, and is then rotated again by the
-		// same angle; the last line leaves the tyre at the local value composed once more with the
-		// steer angle.
+		// Each tyre gets a world rotation, then the local rotation it keeps: the steer angle.
 		tyre1.transform.localRotation = vector;
-		tyre1.transform.rotation = tyre1.transform.rotation * vector;
 		tyre2.transform.rotation = vector;
 		tyre2.transform.localRotation = vector;
-		tyre2.transform.rotation = tyre2.transform.rotation * vector;
 		tyre3.transform.rotation = vector2;
 		tyre3.transform.localRotation = vector2;
-		tyre3.transform.rotation = tyre3.transform.rotation * vector2;
 		tyre4.transform.rotation = vector2;
 		tyre4.transform.localRotation = vector2;
-		tyre4.transform.rotation = tyre4.transform.rotation * vector2;
 		WheelHit hit;
 		// flag becomes true if any wheel touches the ground, but it only guards the first wheel's
 		// slip test; the other three wheels' hit data are tested even without contact.

@@ -22,10 +22,8 @@ public class WheelAlign_SimpleIA : MonoBehaviour
 		vector.eulerAngles = new Vector3(0f, 0f, RotationValue);
 		tyre1.transform.rotation = vector;
 		tyre1.transform.localRotation = vector;
-		tyre1.transform.rotation = tyre1.transform.rotation * vector;
 		tyre2.transform.rotation = vector;
 		tyre2.transform.localRotation = vector;
-		tyre2.transform.rotation = tyre2.transform.rotation * vector;
 	}
 
 	public virtual void Main()

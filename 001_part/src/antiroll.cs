@@ -22,11 +22,11 @@ public class antiroll : MonoBehaviour
 		// Example: travelL 0.2, travelR 0.6 and AntiRoll 5000 give -2000, which pushes the left
 		// side up and the right side down.
 		var antiRollForce = (travelL - travelR) * AntiRoll;
-		if (travelL > 0f)
+		if (WheelL.GetGroundHit(out hitL))
 		{
 			rigidbody.AddForceAtPosition(WheelL.transform.up * (0f - antiRollForce), WheelL.transform.position);
 		}
-		if (travelR > 0f)
+		if (WheelR.GetGroundHit(out hitR))
 		{
 			rigidbody.AddForceAtPosition(WheelR.transform.up * antiRollForce, WheelR.transform.position);
 		}
