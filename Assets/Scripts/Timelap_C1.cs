@@ -172,9 +172,8 @@ public partial class Timelap_C1 : MonoBehaviour
 			}
 			if (owner.coche != null)
 			{
-				PlayerCar_Script_ModesInclude component = car.gameObject.GetComponent<PlayerCar_Script_ModesInclude>() as PlayerCar_Script_ModesInclude;
 				// Sets a high brake torque so the player car stops while the loser screen shows.
-				component.brakeTorque = 5000f;
+				car.gameObject.GetComponent<PlayerCar_Script_ModesInclude>().brakeTorque = 5000f;
 				owner.TotalTimeLap += owner.TimeLap;
 			}
 			AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Sounds/comon/postdash"), Camera.main.gameObject.transform.position, 1f);

@@ -138,9 +138,8 @@ public class Timelap_C2 : MonoBehaviour
 			}
 			if (owner.coche != null)
 			{
-				PlayerCar_Script_ModesInclude component = car.gameObject.GetComponent<PlayerCar_Script_ModesInclude>() as PlayerCar_Script_ModesInclude;
 				// Brakes the player car, but unlike C1 no time is added to a total here.
-				component.brakeTorque = 5000f;
+				car.gameObject.GetComponent<PlayerCar_Script_ModesInclude>().brakeTorque = 5000f;
 			}
 			AudioSource.PlayClipAtPoint((AudioClip)Resources.Load("Sounds/comon/postdash"), Camera.main.gameObject.transform.position, 1f);
 			owner.enviarFlurry("c2");

@@ -66,7 +66,7 @@ public class Timelap_C3_Meta : MonoBehaviour
 			{
 				// The Unity object bool check skips the total when the reference is unassigned or
 				// already destroyed.
-				if ((bool)owner.TimeLap_C3)
+				if (owner.TimeLap_C3)
 				{
 					owner.TimeLap_C3.TotalTimeLap += Timelap_C3.TimeLap;
 				}

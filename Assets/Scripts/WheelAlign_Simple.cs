@@ -52,7 +52,7 @@ public class WheelAlign_Simple : MonoBehaviour
 	{
 		// The audio source is created at runtime, so none has to be placed on the object in the
 		// editor.
-		skidAudio = (AudioSource)gameObject.AddComponent<AudioSource>();
+		skidAudio = gameObject.AddComponent<AudioSource>();
 		skidAudio.clip = soundskids;
 		skidAudio.loop = true;
 		skidAudio.playOnAwake = false;

@@ -10,7 +10,7 @@ public class aguacollider : MonoBehaviour
 	{
 		// Needs both the Player tag and the player car script; on a match it resets the referenced
 		// car, not necessarily the one that entered.
-		if (coche.transform.tag == "Player" && (bool)((UnityEngine.Object)coche.gameObject.GetComponent(typeof(PlayerCar_Script_ModesInclude))))
+		if (coche.transform.tag == "Player" && (bool)coche.gameObject.GetComponent(typeof(PlayerCar_Script_ModesInclude)))
 		{
 			playerCar_Script.Reset();
 		}

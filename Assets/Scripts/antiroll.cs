@@ -12,12 +12,12 @@ public class antiroll : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		var hitL = new WheelHit();
+		WheelHit hitL;
 		// Travel is 0 when the suspension is fully compressed and 1 when extended; a wheel off the
 		// ground counts as 1. Example: radius 0.4, suspensionDistance 0.2 and hit 0.5 below the
 		// wheel gives (0.5-0.4)/0.2 = 0.5.
 		var travelL = (!WheelL.GetGroundHit(out hitL) ? 1f : (0f - WheelL.transform.InverseTransformPoint(hitL.point).y - WheelL.radius) / WheelL.suspensionDistance);
-		var hitR = new WheelHit();
+		WheelHit hitR;
 		float travelR = ((!WheelR.GetGroundHit(out hitR)) ? 1f : ((0f - WheelR.transform.InverseTransformPoint(hitR.point).y) - WheelR.radius) / WheelR.suspensionDistance);
 		// Example: travelL 0.2, travelR 0.6 and AntiRoll 5000 give -2000, which pushes the left
 		// side up and the right side down.

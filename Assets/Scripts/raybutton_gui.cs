@@ -42,8 +42,7 @@ public class raybutton_gui : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0) && pressed) {
 			pressed = false;
 			sprite.setAction("Idle");
-			IEnumerator coroutine = WaitAndInvokeMessage();
-			StartCoroutine(coroutine);
+			StartCoroutine(WaitAndInvokeMessage());
 			
 		}
 	}
