@@ -49,14 +49,13 @@ public class Timelap_C3 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A rival leaving this trigger while the race runs got there first: LapSoundRoutine marks the
-	/// loss.
+	/// A rival leaving this trigger while the race runs got there first: LoseRoutine marks the loss.
 	/// </summary>
 	public virtual void OnTriggerExit(Collider coche)
 	{
 		if (coche.transform.tag != "Player" && Timelap_C3.estado == 1)
 		{
-			StartCoroutine(new LapSoundRoutine(this).GetEnumerator());
+			StartCoroutine(new LoseRoutine(this).GetEnumerator());
 		}
 	}
 
@@ -68,11 +67,11 @@ public class Timelap_C3 : MonoBehaviour
 	/// Plays two sounds three seconds apart in total and only then sets the shared lap counter.
 	/// </summary>
 	[Serializable]
-	internal sealed class LapSoundRoutine : GenericGenerator<WaitForSeconds>
+	internal sealed class LoseRoutine : GenericGenerator<WaitForSeconds>
 	{
 		internal Timelap_C3 owner;
 
-		public LapSoundRoutine(Timelap_C3 self_)
+		public LoseRoutine(Timelap_C3 self_)
 		{
 			owner = self_;
 		}

@@ -67,39 +67,39 @@ public class WheelAlign_Simple : MonoBehaviour
 	{
 		RotationValue = CorrespondingCollider.steerAngle;
 		RotationValueBack = BackCollider.steerAngle;
-		var vector = new Quaternion(0f, 0f, 0f, 0f);
-		vector.eulerAngles = new Vector3(0f, 0f, RotationValue);
-		var vector2 = new Quaternion(0f, 0f, 0f, 0f);
-		vector2.eulerAngles = new Vector3(0f, 0f, RotationValueBack);
-		tyre1.transform.rotation = vector;
+		var steerRotation = new Quaternion(0f, 0f, 0f, 0f);
+		steerRotation.eulerAngles = new Vector3(0f, 0f, RotationValue);
+		var backSteerRotation = new Quaternion(0f, 0f, 0f, 0f);
+		backSteerRotation.eulerAngles = new Vector3(0f, 0f, RotationValueBack);
+		tyre1.transform.rotation = steerRotation;
 		// Each tyre gets a world rotation, then the local rotation it keeps: the steer angle.
-		tyre1.transform.localRotation = vector;
-		tyre2.transform.rotation = vector;
-		tyre2.transform.localRotation = vector;
-		tyre3.transform.rotation = vector2;
-		tyre3.transform.localRotation = vector2;
-		tyre4.transform.rotation = vector2;
-		tyre4.transform.localRotation = vector2;
+		tyre1.transform.localRotation = steerRotation;
+		tyre2.transform.rotation = steerRotation;
+		tyre2.transform.localRotation = steerRotation;
+		tyre3.transform.rotation = backSteerRotation;
+		tyre3.transform.localRotation = backSteerRotation;
+		tyre4.transform.rotation = backSteerRotation;
+		tyre4.transform.localRotation = backSteerRotation;
 		WheelHit hit;
-		// flag becomes true if any wheel touches the ground, but it only guards the first wheel's
-		// slip test; the other three wheels' hit data are tested even without contact.
-		bool flag = Collider1.GetGroundHit(out hit);
+		// grounded becomes true if any wheel touches the ground, but it only guards the first
+		// wheel's slip test; the other three wheels' hit data are tested even without contact.
+		bool grounded = Collider1.GetGroundHit(out hit);
 		WheelHit hit2;
 		if (Collider2.GetGroundHit(out hit2))
 		{
-			flag = true;
+			grounded = true;
 		}
 		WheelHit hit3;
 		if (Collider3.GetGroundHit(out hit3))
 		{
-			flag = true;
+			grounded = true;
 		}
 		WheelHit hit4;
 		if (Collider4.GetGroundHit(out hit4))
 		{
-			flag = true;
+			grounded = true;
 		}
-		if ((flag && ((hit.sidewaysSlip > gradoskids) || (hit.forwardSlip > gradoskids))) || ((hit2.sidewaysSlip > gradoskids) || (hit2.forwardSlip > gradoskids)) || ((hit3.sidewaysSlip > gradoskids) || (hit3.forwardSlip > gradoskids)) || ((hit4.sidewaysSlip > gradoskids) || (hit4.forwardSlip > gradoskids)))
+		if ((grounded && ((hit.sidewaysSlip > gradoskids) || (hit.forwardSlip > gradoskids))) || ((hit2.sidewaysSlip > gradoskids) || (hit2.forwardSlip > gradoskids)) || ((hit3.sidewaysSlip > gradoskids) || (hit3.forwardSlip > gradoskids)) || ((hit4.sidewaysSlip > gradoskids) || (hit4.forwardSlip > gradoskids)))
 		{
 			partEmitter.emit = true;
 			slipEmitter.emit = true;

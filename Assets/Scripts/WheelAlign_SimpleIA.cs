@@ -17,13 +17,13 @@ public class WheelAlign_SimpleIA : MonoBehaviour
 	public virtual void Update()
 	{
 		RotationValue = CorrespondingCollider.steerAngle;
-		var vector = new Quaternion(0f, 0f, 0f, 0f);
+		var steerRotation = new Quaternion(0f, 0f, 0f, 0f);
 		// Front wheels only; the back collider is not read here.
-		vector.eulerAngles = new Vector3(0f, 0f, RotationValue);
-		tyre1.transform.rotation = vector;
-		tyre1.transform.localRotation = vector;
-		tyre2.transform.rotation = vector;
-		tyre2.transform.localRotation = vector;
+		steerRotation.eulerAngles = new Vector3(0f, 0f, RotationValue);
+		tyre1.transform.rotation = steerRotation;
+		tyre1.transform.localRotation = steerRotation;
+		tyre2.transform.rotation = steerRotation;
+		tyre2.transform.localRotation = steerRotation;
 	}
 
 	public virtual void Main()

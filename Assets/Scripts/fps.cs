@@ -10,7 +10,7 @@ public class fps : MonoBehaviour
 
 	private int frames;
 
-	private float fc;
+	private float framesPerSecond;
 
 	public virtual void Start()
 	{
@@ -22,7 +22,7 @@ public class fps : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.Label(new Rect(0f, 50f, 100f, 100f), "FPS:" + fc);
+		GUI.Label(new Rect(0f, 50f, 100f, 100f), "FPS:" + framesPerSecond);
 	}
 
 	public virtual void Update()
@@ -33,7 +33,7 @@ public class fps : MonoBehaviour
 		{
 			// Example: 120 frames over 2.0 s gives 60 FPS; the reading only refreshes once
 			// updateInterval has passed.
-			fc = (float)(frames / (realtimeSinceStartup - lastInterval));
+			framesPerSecond = (float)(frames / (realtimeSinceStartup - lastInterval));
 			frames = 0;
 			lastInterval = realtimeSinceStartup;
 		}
