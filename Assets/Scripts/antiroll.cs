@@ -13,20 +13,22 @@ public class antiroll : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		WheelHit hitL;
+		bool groundedL = WheelL.GetGroundHit(out hitL);
 		// Travel is 0 when the suspension is fully compressed and 1 when extended; a wheel off the
 		// ground counts as 1. Example: radius 0.4, suspensionDistance 0.2 and hit 0.5 below the
 		// wheel gives (0.5-0.4)/0.2 = 0.5.
-		var travelL = (!WheelL.GetGroundHit(out hitL) ? 1f : (0f - WheelL.transform.InverseTransformPoint(hitL.point).y - WheelL.radius) / WheelL.suspensionDistance);
+		var travelL = (!groundedL ? 1f : (0f - WheelL.transform.InverseTransformPoint(hitL.point).y - WheelL.radius) / WheelL.suspensionDistance);
 		WheelHit hitR;
-		float travelR = ((!WheelR.GetGroundHit(out hitR)) ? 1f : ((0f - WheelR.transform.InverseTransformPoint(hitR.point).y) - WheelR.radius) / WheelR.suspensionDistance);
+		bool groundedR = WheelR.GetGroundHit(out hitR);
+		float travelR = ((!groundedR) ? 1f : ((0f - WheelR.transform.InverseTransformPoint(hitR.point).y) - WheelR.radius) / WheelR.suspensionDistance);
 		// Example: travelL 0.2, travelR 0.6 and AntiRoll 5000 give -2000, which pushes the left
 		// side up and the right side down.
 		var antiRollForce = (travelL - travelR) * AntiRoll;
-		if (WheelL.GetGroundHit(out hitL))
+		if (groundedL)
 		{
 			rigidbody.AddForceAtPosition(WheelL.transform.up * (0f - antiRollForce), WheelL.transform.position);
 		}
-		if (WheelR.GetGroundHit(out hitR))
+		if (groundedR)
 		{
 			rigidbody.AddForceAtPosition(WheelR.transform.up * antiRollForce, WheelR.transform.position);
 		}
