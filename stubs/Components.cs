@@ -149,7 +149,7 @@ namespace UnityEngine
 		public string text;
 	}
 
-	/// <summary>Media live in folders of the parts that the build copies beside it.</summary>
+	/// <summary>Media live in Assets/Resources, which the build copies beside it.</summary>
 	public static class Resources
 	{
 		public static Object Load(string path)
